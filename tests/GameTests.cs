@@ -168,10 +168,11 @@ public class GameTests {
 		for(int i=0;i<5;i++){
 			Lineas("wait 4","BtnReiniciar","Play");
 		}
-		Assert.Contains("interstitial ready",salida.ToString());
-		Assert.DoesNotContain("interstitial shown",salida.ToString());
+		string antes=salida.ToString();
 		Lineas("wait 4");
 		System.Console.SetOut(new StreamWriter(System.Console.OpenStandardOutput()){AutoFlush=true});
+		Assert.Contains("interstitial ready",antes);
+		Assert.DoesNotContain("interstitial shown",antes);
 		Assert.Contains("interstitial shown",salida.ToString());
 		Assert.Equal(1,Mana.partidaN);
 	}
