@@ -55,8 +55,7 @@ public class lava : MonoBehaviour {
 
 	void Update () {
 		if(Jugando==true){
-			Vector3 lavaPos= new Vector3(0,transform.position.y+speedLava*Time.deltaTime,-0.5f);
-			transform.position=lavaPos;
+			transform.position=new Vector3(0,transform.position.y+speedLava*Time.deltaTime,-0.5f);
 			if(speedLava<3){
 				// Lava speed rises by 0.1 each time the player's Distacia crosses another 50; for
 				// example, reaching 150 has added 0.3. It stops adding once speed reaches 3.
