@@ -25,11 +25,11 @@ public class SpinnerSelector : MonoBehaviour {
 		mana=GameObject.FindGameObjectWithTag("Manager").GetComponent<Manager>();
 		pagina=1;
 		// Page count rounds up, as in the trail selector.
-		if((mana.TotalSpinners)%16==0){
-			cantPag=(mana.TotalSpinners)/16;
+		if(mana.TotalSpinners%16==0){
+			cantPag=mana.TotalSpinners/16;
 		}
 		else{
-			cantPag=(mana.TotalSpinners)/16+1;
+			cantPag=mana.TotalSpinners/16+1;
 		}
 		mp3=GetComponent<AudioSource>();
 		Cargar();
